@@ -4,11 +4,15 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace EssentialAspDotNet.HierarchicalDataBinding.GridSample
 {
     public partial class DataSetBindPage : Page
     {
+        protected DataGrid _customerGrid;
+        protected DataSet _ds;
+
         void Page_Load(object sender, EventArgs e)
         {
             string connectString = ConfigurationSettings.AppSettings["dsn"];

@@ -1,11 +1,14 @@
 using System;
 using System.Xml;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace EssentialAspDotNet.HierarchicalDataBinding.GridSample
 {
     public partial class XmlBindPage : Page
     {
+        protected DataGrid _grid1;
+
         void Page_Load(object sender, EventArgs e)
         {
             XmlDocument doc = new XmlDocument();
