@@ -261,7 +261,7 @@ namespace Repeater
                     Application.DoEvents();
                 }
                 while (stopby.AddSeconds(.5) > DateTime.Now);
-                if (serialPort1.IsOpen.Equals(true))
+                if (serialPort1.IsOpen.Equals(true) && !lblStatus.Text.Contains("Trans"))
                 {
                     serialPort1.RtsEnable = false;
                     serialPort1.DtrEnable = false;
