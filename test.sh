@@ -3,6 +3,7 @@
 # serial stand-in, runs the xunit tests under Xvfb with DSDPlus.exe's stand-in on PATH, then stops them.
 cd "$(dirname "$0")"
 ./start-web.sh > /dev/null || exit 1
+rm -f run/*.wav
 stubs/serial/serial.sh || { ./start-web.sh stop; exit 1; }
 export PATH="$PWD/stubs/DSDPlus/bin:$PATH"
 xvfb-run -a env LD_PRELOAD="$PWD/run/modemlines.so" mono \
