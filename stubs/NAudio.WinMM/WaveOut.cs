@@ -21,8 +21,8 @@ namespace NAudio.Wave
         public void Play()
         {
             string path = Environment.GetEnvironmentVariable("WAVE_OUT_FILE");
-            WaveFileWriter output = string.IsNullOrEmpty(path) ? null : new WaveFileWriter(path, source.WaveFormat);
             WaveFormat format = source.WaveFormat;
+            WaveFileWriter output = string.IsNullOrEmpty(path) ? null : new WaveFileWriter(path, format);
             var clock = Stopwatch.StartNew();
             new Thread(() =>
             {

@@ -39,7 +39,7 @@ void Serve(TcpClient client)
                 lock (db) Send(stream, Batch(message));
         }
     }
-    catch (Exception e) when (e is EndOfStreamException || e is IOException) { }
+    catch (IOException) { }    // the client went away (EndOfStreamException included)
 }
 
 (int, byte[]) ReadMessage(Stream stream)
@@ -146,7 +146,7 @@ byte[] Batch(byte[] message)
                 }
             }
         } while (reader.NextResult());
-        Done(w, 0x10, Math.Max(rows, 0));
+        Done(w, 0x10, rows);
     }
     catch (SqliteException e)
     {
