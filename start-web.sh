@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts the web application on http://127.0.0.1:8080/: the SQL Server stand-in (stubs/SqlServer) with
-# Northwind.sql, mono-fastcgi-server4 on 127.0.0.1:9000 and nginx in front of it. Their logs, pids and
-# files (GridSample's nw.xml among them) are in run/. "./start-web.sh stop" ends them.
+# Northwind.sql, mono-fastcgi-server4 on 127.0.0.1:9000 and nginx in front of it. Their logs and pids
+# are in run/. "./start-web.sh stop" ends them.
 cd "$(dirname "$0")"
 APP=002_EssentialAspDotNet/src/EssentialAspDotNet
 mkdir -p run

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -73,6 +74,14 @@ public class RepeaterTests : IDisposable
         return path;
     }
 
+    // Each text that lblStatus shows from now on.
+    List<string> Statuses()
+    {
+        var statuses = new List<string>();
+        form.Invoke((Action)(() => Field<Label>(form, "lblStatus").TextChanged += (s, e) => statuses.Add(((Label)s).Text)));
+        return statuses;
+    }
+
     // Chooses the stand-in port and the mode, and presses Go with that input; what is played goes to the returned WAV.
     string Go(string mode, string input)
     {
@@ -108,13 +117,21 @@ public class RepeaterTests : IDisposable
     [Fact]
     public void QuietInputDoesNotKey()
     {
-        var statuses = new System.Collections.Generic.List<string>();
-        form.Invoke((Action)(() => Field<Label>(form, "lblStatus").TextChanged += (s, e) => statuses.Add(((Label)s).Text)));
+        var statuses = Statuses();
         Go("radbtnModeAnalog", Tone(0.02, 1));
         Thread.Sleep(2000);
         Assert.Contains("Listening...", statuses);
         Assert.DoesNotContain("Transmitting...", statuses);
         Assert.Equal("0", Text("lblRTSStatusBit"));
+    }
+
+    // Presses the owner's button and closes the window that this opens.
+    static Form PressForMessage(Form owner, string button)
+    {
+        owner.BeginInvoke((Action)(() => Field<Button>(owner, button).PerformClick()));
+        Form message = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form1) && !(f is Options)));
+        message.Invoke((Action)message.Close);
+        return message;
     }
 
     [Fact]
@@ -123,11 +140,12 @@ public class RepeaterTests : IDisposable
         form.Invoke((Action)(() =>
         {
             Field<RadioButton>(form, "radbtnModeAnalog").Checked = true;
-            Field<TextBox>(form, "txtbxAudioThreshold").Text = "0.01";
+            Field<TextBox>(form, "txtbxAudioThreshold").Text = "abc";
         }));
-        form.BeginInvoke((Action)(() => Field<Button>(form, "btnSetAudioThreshold").PerformClick()));
-        Form message = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form1)));
-        message.Invoke((Action)message.Close);
+        Assert.IsNotType<ThreadExceptionDialog>(PressForMessage(form, "btnSetAudioThreshold"));
+        Assert.Equal(0.65, (double)form.Invoke((Func<double>)(() => Field<double>(form, "AudioThresh"))));
+        form.Invoke((Action)(() => Field<TextBox>(form, "txtbxAudioThreshold").Text = "0.01"));
+        PressForMessage(form, "btnSetAudioThreshold");
         Go("radbtnModeAnalog", Tone(0.02, 1));
         Assert.True(WaitFor(() => Text("lblStatus") == "Transmitting..."));
         Assert.True(WaitFor(() => Text("lblStatus") == "Listening..." && Text("lblRTSStatusBit") == "0"));
@@ -138,6 +156,9 @@ public class RepeaterTests : IDisposable
     {
         form.Invoke((Action)(() => Field<ToolStripMenuItem>(form, "optionsToolStripMenuItem").PerformClick()));
         Options options = WaitFor(() => Application.OpenForms.OfType<Options>().FirstOrDefault());
+        options.Invoke((Action)(() => Field<TextBox>(options, "txtbxOutputLatency").Text = "abc"));
+        Assert.IsNotType<ThreadExceptionDialog>(PressForMessage(options, "btnSave"));
+        Assert.Equal(200, Form1.OutputLatency);
         options.Invoke((Action)(() =>
         {
             Assert.Equal("293", Field<TextBox>(options, "txtbxNACinput").Text);
@@ -193,9 +214,14 @@ public class RepeaterTests : IDisposable
     public void P25FramesWithOurNACKeyTheTransmitterUntilTheDecoderEnds()
     {
         Frames("P25 NAC=293", 12);
+        string frames = Environment.GetEnvironmentVariable("DSDPLUS_FRAMES");
+        File.WriteAllLines(frames, new[] { "P25 NAC=777", "P25 NAC=777" }.Concat(File.ReadAllLines(frames)));
+        var statuses = Statuses();
         Go("radbtnModeP25", Tone(0.02, 3));
         Assert.True(WaitFor(() => Text("lblStatus") == "Transmitting..." && Text("lblCurrentNac") == "293"));
         Assert.Equal("1", Text("lblRTSStatusBit"));
         Assert.True(WaitFor(() => Text("lblStatus") == "Listening..." && Text("lblCurrentNac") == "000" && Text("lblRTSStatusBit") == "0"));
+        // The Listening... that the frames with another NAC leave pending does not break the transmission.
+        Assert.Single(statuses, "Transmitting...");
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -53,10 +55,12 @@ public class WebTests
         string box = Regex.Match(html, "name=\"([^\"]+)\"[^>]*/><label[^>]*>item3<").Groups[1].Value;
         var form = new NameValueCollection();
         form["__VIEWSTATE"] = Regex.Match(html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+        form["__EVENTVALIDATION"] = Regex.Match(html, "id=\"__EVENTVALIDATION\" value=\"([^\"]*)\"").Groups[1].Value;
         form["__EVENTTARGET"] = box;
         form[box] = "on";
-        byte[] answer = new WebClient().UploadValues(Site + "RepeaterSample/CustomDataBindPage.aspx", form);
-        Assert.Contains("item3 was checked", Encoding.UTF8.GetString(answer));
+        string answer = Encoding.UTF8.GetString(new WebClient().UploadValues(Site + "RepeaterSample/CustomDataBindPage.aspx", form));
+        Assert.Contains("item3 was checked", answer);
+        Assert.Matches("checked=\"checked\"[^>]*/><label[^>]*>item3<", answer);
     }
 
     [Fact]
@@ -87,12 +91,24 @@ public class WebTests
     [Fact]
     public void GridDataSetBindPageNestsGridsAndWritesTheDataSet()
     {
-        string written = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"../../../../run/C:\temp\nw.xml");
+        string written = Path.Combine(Path.GetTempPath(), "nw.xml");
         File.Delete(written);
         string html = Get("GridSample/DataSetBindPage.aspx");
         string alfreds = Between(html, "Alfreds Futterkiste", "Ana Trujillo");
         AssertInOrder(alfreds, "<td>10643</td>", "<td>Chartreuse verte</td><td>18.00</td>", "<td>10692</td>");
         Assert.DoesNotContain("10355", alfreds);
         AssertInOrder(File.ReadAllText(written), "<CustomerID>ALFKI</CustomerID>", "<OrderID>10643</OrderID>", "<ProductName>Rossle Sauerkraut</ProductName>");
+        // Requests at the same time each show the grid.
+        for (int round = 0; round < 10; round++)
+        {
+            var pages = new string[20];
+            var threads = Enumerable.Range(0, 20).Select(i => new Thread(() =>
+            {
+                try { pages[i] = Get("GridSample/DataSetBindPage.aspx"); } catch (WebException) { }
+            })).ToList();
+            threads.ForEach(thread => thread.Start());
+            threads.ForEach(thread => thread.Join());
+            Assert.All(pages, page => Assert.Contains("Alfreds Futterkiste", page));
+        }
     }
 }

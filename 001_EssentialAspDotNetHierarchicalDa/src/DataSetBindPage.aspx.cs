@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -12,6 +13,7 @@ namespace EssentialAspDotNet.HierarchicalDataBinding.GridSample
     {
         protected DataGrid _customerGrid;
         protected DataSet _ds;
+        static readonly object _xmlFileLock = new object();
 
         void Page_Load(object sender, EventArgs e)
         {
@@ -52,7 +54,9 @@ namespace EssentialAspDotNet.HierarchicalDataBinding.GridSample
             _customerGrid.DataSource = _ds;  //  uses DataSet.DefaultViewManager
             _customerGrid.DataBind();
 
-            _ds.WriteXml("C:\\temp\\nw.xml");
+            // One request at a time writes the file, in the temp folder that the system provides.
+            lock (_xmlFileLock)
+                _ds.WriteXml(Path.Combine(Path.GetTempPath(), "nw.xml"));
         }
 
         /// <summary>

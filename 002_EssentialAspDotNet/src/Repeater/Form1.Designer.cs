@@ -18,6 +18,7 @@ namespace Repeater
 
         private NAudio.Wave.BufferedWaveProvider bwp;
         private System.IO.Ports.SerialPort serialPort1;
+        private System.IO.Ports.SerialPort comPort;
         private System.Windows.Forms.ListBox listboxComPorts;
         private System.Windows.Forms.Label lblComPorts;
         private System.Windows.Forms.Button btnTestTransmit;
@@ -78,7 +79,7 @@ namespace Repeater
         private void btnTestTX_Click(object sender, EventArgs e)
         {
             string portName = listboxComPorts.SelectedItem.ToString();
-            System.IO.Ports.SerialPort comPort = new System.IO.Ports.SerialPort(portName);
+            comPort = new System.IO.Ports.SerialPort(portName);
             comPort.Open();
             comPort.RtsEnable = true;
             comPort.Write("xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
@@ -89,8 +90,6 @@ namespace Repeater
         }
         private void btnStopTX_Click(object sender, EventArgs e)
         {
-            string portName = listboxComPorts.SelectedItem.ToString();
-            System.IO.Ports.SerialPort comPort = new System.IO.Ports.SerialPort(portName);
             comPort.RtsEnable = false;
             comPort.Close();
             lblStatus.Text = "Receiving";
@@ -140,6 +139,7 @@ namespace Repeater
             }
             catch (Exception)
             {
+                serialPort1 = null;
                 System.Windows.Forms.MessageBox.Show("COM Error - No port selected");
             }
 
@@ -195,7 +195,7 @@ namespace Repeater
                 }
                 else
                 {
-                    Delayed(OutputLatency + 300, () => lblStatus.Text = "Listening...");
+                    Delayed(OutputLatency + 300, () => { if (!NACTrue) lblStatus.Text = "Listening..."; });
                     lblStatus.ForeColor = System.Drawing.Color.Lime;
                     lblCurrentNac.Text = "000";
                     lblCurrentNac.ForeColor = System.Drawing.Color.Lime;
@@ -272,7 +272,13 @@ namespace Repeater
 
         private void btnSetAudioThreshold_Click(object sender, EventArgs e)
         {
-            AudioThresh = Convert.ToDouble(txtbxAudioThreshold.Text);
+            double threshold;
+            if (!double.TryParse(txtbxAudioThreshold.Text, out threshold))
+            {
+                System.Windows.Forms.MessageBox.Show("Audio Threshold must be a number");
+                return;
+            }
+            AudioThresh = threshold;
              System.Windows.Forms.MessageBox.Show("Audio Threshold is now: " + ((AudioThresh * 100).ToString()) + "%");
         }
 

@@ -38,13 +38,21 @@ namespace Repeater
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            int dmrTimeSlot, outputLatency, recordingBuffer;
+            short audioThresholdSign;
+            if (!int.TryParse(txtbxDMRTimeSlot.Text, out dmrTimeSlot) || !int.TryParse(txtbxOutputLatency.Text, out outputLatency)
+                || !int.TryParse(txtbxRecordingBuffer.Text, out recordingBuffer) || !short.TryParse(txtbxAudioThresholdSign.Text, out audioThresholdSign))
+            {
+                MessageBox.Show("DMR Time Slot, Output Latency, Recording Buffer and Threshold must be whole numbers");
+                return;
+            }
             Form1.NACinput = txtbxNACinput.Text;
-            Form1.DMRTimeSlot = Convert.ToInt32(txtbxDMRTimeSlot.Text);
+            Form1.DMRTimeSlot = dmrTimeSlot;
             Form1.DMRColor = txtbxDMRColor.Text;
             Form1.NXDNRan = txtbxNXDNRan.Text;
-            Form1.OutputLatency = Convert.ToInt32(txtbxOutputLatency.Text);
-            Form1.RecordingBuffer = Convert.ToInt32(txtbxRecordingBuffer.Text);
-            Form1.AudioThresholdSign = Convert.ToInt16(txtbxAudioThresholdSign.Text);
+            Form1.OutputLatency = outputLatency;
+            Form1.RecordingBuffer = recordingBuffer;
+            Form1.AudioThresholdSign = audioThresholdSign;
             Close();
         }
 

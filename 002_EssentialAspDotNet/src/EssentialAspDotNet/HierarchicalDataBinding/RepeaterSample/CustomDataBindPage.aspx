@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" EnableEventValidation="false" Inherits="EssentialAspDotNet.HierarchicalDataBinding.RepeaterSample.CustomDataBindPage" %>
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="EssentialAspDotNet.HierarchicalDataBinding.RepeaterSample.CustomDataBindPage" %>
 <html>
 <body>
 <form runat="server">

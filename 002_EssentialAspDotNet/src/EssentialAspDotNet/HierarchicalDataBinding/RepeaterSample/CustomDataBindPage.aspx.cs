@@ -29,12 +29,16 @@ namespace EssentialAspDotNet.HierarchicalDataBinding.RepeaterSample
     }
 
     /// <summary>
-    /// Rebinds on every request, postbacks included.
+    /// Binds on the first request only; a postback recreates the items from view state, so the
+    /// checkboxes keep the user's checked state.
     /// </summary>
     private void Page_Load(object sender, System.EventArgs e) 
     {
-      _itemsRepeater.DataSource = TestDataSource.GetHierarchicalData();
-      _itemsRepeater.DataBind();
+      if (!IsPostBack)
+      {
+        _itemsRepeater.DataSource = TestDataSource.GetHierarchicalData();
+        _itemsRepeater.DataBind();
+      }
     }
 
     protected override void OnInit(EventArgs e)
