@@ -177,12 +177,12 @@ public class RepeaterTests : IDisposable
         Assert.True(WaitFor(() => Text("lblStatus") == "Transmitting..."));
     }
 
-    // The decoder reports the given frame, count times, then one for each other mode, which a decoder in the right mode leaves out.
-    static void Frames(string frame, int count)
+    // The decoder reports the frames before, then the given frame count times, then one for each other mode, which a decoder in the right mode leaves out.
+    static void Frames(string frame, int count, params string[] before)
     {
         string path = Path.Combine(Run, "frames.txt");
         string[] others = { "P25 NAC=777", "DMR TS=1 CC=7", "NXDN48 RAN=7", "NXDN96 RAN=7" };
-        File.WriteAllLines(path, Enumerable.Repeat(frame, count).Concat(others.Where(o => o.Split(' ')[0] != frame.Split(' ')[0])));
+        File.WriteAllLines(path, before.Concat(Enumerable.Repeat(frame, count)).Concat(others.Where(o => o.Split(' ')[0] != frame.Split(' ')[0])));
         Environment.SetEnvironmentVariable("DSDPLUS_FRAMES", path);
     }
 
@@ -213,9 +213,7 @@ public class RepeaterTests : IDisposable
     [Fact]
     public void P25FramesWithOurNACKeyTheTransmitterUntilTheDecoderEnds()
     {
-        Frames("P25 NAC=293", 12);
-        string frames = Environment.GetEnvironmentVariable("DSDPLUS_FRAMES");
-        File.WriteAllLines(frames, new[] { "P25 NAC=777", "P25 NAC=777" }.Concat(File.ReadAllLines(frames)));
+        Frames("P25 NAC=293", 12, "P25 NAC=777", "P25 NAC=777");
         var statuses = Statuses();
         Go("radbtnModeP25", Tone(0.02, 3));
         Assert.True(WaitFor(() => Text("lblStatus") == "Transmitting..." && Text("lblCurrentNac") == "293"));
