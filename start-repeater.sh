@@ -11,5 +11,5 @@ stubs/serial/serial.sh || exit 1
 export PATH="$PWD/stubs/DSDPlus/bin:$PATH"
 export WAVE_OUT_FILE=${WAVE_OUT_FILE:-$PWD/run/played.wav}
 [ -n "$DISPLAY" ] || XVFB="xvfb-run -a"
-$XVFB env LD_PRELOAD="$PWD/run/modemlines.so" mono 002_EssentialAspDotNet/src/Repeater/bin/Debug/net48/Repeater.exe
+$XVFB env LD_PRELOAD="$PWD/run/modemlines.so" mono src/Repeater/bin/Debug/net48/Repeater.exe
 stubs/serial/serial.sh stop

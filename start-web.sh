@@ -3,7 +3,7 @@
 # Northwind.sql, mono-fastcgi-server4 on 127.0.0.1:9000 and nginx in front of it. Their logs and pids
 # are in run/. "./start-web.sh stop" ends them.
 cd "$(dirname "$0")"
-APP=002_EssentialAspDotNet/src/EssentialAspDotNet
+APP=src/EssentialAspDotNet
 mkdir -p run
 for name in nginx fastcgi sqlserver; do
   [ -f run/$name.pid ] && kill $(cat run/$name.pid) 2>/dev/null
