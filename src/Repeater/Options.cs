@@ -27,10 +27,10 @@ namespace Repeater
         public Options()
         {
             InitializeComponent();
-            txtbxNACinput.Text = Form1.NACinput.ToString();
+            txtbxNACinput.Text = Form1.NACinput;
             txtbxDMRTimeSlot.Text = Form1.DMRTimeSlot.ToString();
-            txtbxDMRColor.Text = Form1.DMRColor.ToString();
-            txtbxNXDNRan.Text = Form1.NXDNRan.ToString();
+            txtbxDMRColor.Text = Form1.DMRColor;
+            txtbxNXDNRan.Text = Form1.NXDNRan;
             txtbxOutputLatency.Text = Form1.OutputLatency.ToString();
             txtbxRecordingBuffer.Text = Form1.RecordingBuffer.ToString();
             txtbxAudioThresholdSign.Text = Form1.AudioThresholdSign.ToString();
